@@ -1,0 +1,75 @@
+using System.Windows;
+using System.Windows.Controls;
+
+namespace WorkplaceAngel.Pages
+{
+    public partial class Workplace_ScreenPage : Page
+    {
+        /// <summary>
+        /// One page in a series of advice pages; each shows static text and offers the same side
+        /// navigation.
+        /// </summary>
+        public Workplace_ScreenPage()
+        {
+            InitializeComponent();
+        }
+
+        private void Next(object sender, RoutedEventArgs e)
+        {
+            Workplace_KeyboardMousePage page = new Workplace_KeyboardMousePage();
+            this.NavigationService.Navigate(page);
+        }
+
+        private void ShowMainPage(object sender, RoutedEventArgs e)
+        {
+            MainPage page = new MainPage();
+            this.NavigationService.Navigate(page);
+        }
+
+        private void ShowDeskChairPage(object sender, RoutedEventArgs e)
+        {
+            Workplace_DeskChairPage page = new Workplace_DeskChairPage();
+            this.NavigationService.Navigate(page);
+        }
+
+        private void ShowSittingCorrectlyPage(object sender, RoutedEventArgs e)
+        {
+            Workplace_SittingCorrectlyPage page = new Workplace_SittingCorrectlyPage();
+            this.NavigationService.Navigate(page);
+        }
+
+        /// <summary>
+        /// Navigating to this same page type builds a new instance, so the current page is left in
+        /// the journal.
+        /// </summary>
+        private void ShowScreenPage(object sender, RoutedEventArgs e)
+        {
+            Workplace_ScreenPage page = new Workplace_ScreenPage();
+            this.NavigationService.Navigate(page);
+        }
+
+        private void ShowKeyboardMousePage(object sender, RoutedEventArgs e)
+        {
+            Workplace_KeyboardMousePage page = new Workplace_KeyboardMousePage();
+            this.NavigationService.Navigate(page);
+        }
+
+        private void ShowNotebookPage(object sender, RoutedEventArgs e)
+        {
+            Workplace_NotebookPage page = new Workplace_NotebookPage();
+            this.NavigationService.Navigate(page);
+        }
+
+        private void ShowLightingPage(object sender, RoutedEventArgs e)
+        {
+            Workplace_LightingPage page = new Workplace_LightingPage();
+            this.NavigationService.Navigate(page);
+        }
+
+        private void ShowClimatePage(object sender, RoutedEventArgs e)
+        {
+            Workplace_ClimatePage page = new Workplace_ClimatePage();
+            this.NavigationService.Navigate(page);
+        }
+    }
+}
