@@ -1735,7 +1735,7 @@ namespace WorkplaceAngel
                 this.Dispatcher.Invoke(DispatcherPriority.Normal, new DummyDelegate(
                 delegate
                 {
-                    SoundPlayer.Volume = userSettings.SoundVolume;
+                    SoundPlayer.Volume = (double)userSettings.SoundVolume;
                     SoundPlayer.Source = new System.Uri(sound, UriKind.Absolute);
                     SoundPlayer.Play();
                 }));                

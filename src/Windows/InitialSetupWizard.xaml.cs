@@ -36,7 +36,7 @@ namespace WorkplaceAngel.Windows
 			else
 			{
 				// early exit request: only stop if user requests
-				SkipWizardConfirmationWindow window = new SkipWizardConfirmationWindow();
+				SkipWorkplaceWizardConfirmationWindow window = new SkipWorkplaceWizardConfirmationWindow();
 				bool? result = window.ShowDialog();
 				
 				// Only an explicit false keeps the wizard open. Null lets it close.

@@ -38,7 +38,7 @@ namespace WorkplaceAngel.Pages.InitialSetupWizard
         private void Skip(object sender, RoutedEventArgs e)
         {
             // Only an explicit true closes the wizard. False or null keeps it open.
-            SkipWizardConfirmationWindow window = new SkipWizardConfirmationWindow();
+            SkipWorkplaceWizardConfirmationWindow window = new SkipWorkplaceWizardConfirmationWindow();
             bool? result = window.ShowDialog();
 
             if (result == true)
