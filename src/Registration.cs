@@ -18,7 +18,7 @@ namespace WorkplaceAngel
         private const string SIGNED_TEXT = "WorkplaceAngel registration";
 
         private const string PUBLIC_KEY =
-            "<RSAKeyValue><Modulus>146GAfCQw9JgOEErq275zK4aNvoHCVDpj4WMO/c8hFn58NB+dYro7jaWM1CysiI+c+E6409kJUag1n2dogQyRqGQn0S31gq5JqACJJRgAGsyLzj8cOQP5u8lMiwL9cX8Hg1z+lZSu2UWayv5DPZcrUU1EEKaKm0LnfWdCg2tiO59NrTA1v/hrukDksKyjhD/pkvZYFwlkoN5vUpnv/LsAciz+ieciHNaVdv13RMDRhO8SS38/j8RUucW497r47RVZq2sYS3d/SkbqOo0kmbZ8DQ9hU/bIJcVNZYaL5iRC1BwEldTNhvfyGPhLcSiMRGwD10kSGAkw/TLMaxkBX3Y/w==</Modulus><Exponent>AQAB</Exponent></RSAKeyValue>";
+            "<RSAKeyValue><Modulus>l8WeHWeE9SD5RzsrMsyplv16xd18qakJseKRc50Er/m19v0+B07liinMYIiM4XpggvHgDRjyyGmYwJQGfpC1MYuEuY5j2igpHi3GeaE2JSLvCOG6VJtlJC4EHUHVS3OiApgNxVyiarIF8yShSsBNA0V15rXEJ3TgzkXo7QJ1d294nM4njgSL+kDVFoUnGx1Rfyc5lbwLaT9sN36CZMxYuqGJ8HyJs5mICCoQxGtMQJcRul+GE+i8shsuy3SzNtn5I4dAPplfZmyi0dDh4lPD/SN9XVfy0Tx74RtPs4Eev0GXYn62EYyBwKLpzCnD+NgIsVd0IRDnqMEeZm6qyxyg8w==</Modulus><Exponent>AQAB</Exponent></RSAKeyValue>";
 
         /// <summary>
         /// Keeps and saves key when it verifies, and tells whether it did.
@@ -61,11 +61,13 @@ namespace WorkplaceAngel
         {
             try
             {
+                byte[] signature = Convert.FromBase64String(key.Trim());
                 using (RSACryptoServiceProvider rsa = new RSACryptoServiceProvider())
                 {
                     rsa.FromXmlString(PUBLIC_KEY);
-                    return rsa.VerifyData(Encoding.UTF8.GetBytes(SIGNED_TEXT), Convert.FromBase64String(key.Trim()),
-                        HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1);
+                    // A signature is exactly as long as the key.
+                    return signature.Length == rsa.KeySize / 8 &&
+                        rsa.VerifyData(Encoding.UTF8.GetBytes(SIGNED_TEXT), signature, HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1);
                 }
             }
             catch (FormatException)

@@ -45,6 +45,7 @@ namespace WorkplaceAngel.Pages
                 FilterSelector.Click += new System.Windows.RoutedEventHandler(FilterExercisesClick);
                 FilterSelector.Style = (System.Windows.Style) FindResource("NavigationLinkStyle");
                 FilterSelector.Template = (System.Windows.Controls.ControlTemplate)FindResource("NavigationLinkTemplate");
+                FilterPanel.Children.Add(FilterSelector);
             }
             currentExercise = 0;
             // hier wird der Event Handler für den Animator initialisiert. Der Timer steht oben schon als Instanz der Klasse

@@ -8,10 +8,6 @@ namespace WorkplaceAngel.Pages
     {
         UserSettings userSettings;
 
-        /// <summary>
-        /// The sliders here are not bound to the settings, so Save on unload writes only what the
-        /// DataContext holds.
-        /// </summary>
         public WorkingTimePage()
         {
             InitializeComponent();

@@ -1,0 +1,43 @@
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Navigation;
+using WorkplaceAngel.Helpers;
+
+namespace WorkplaceAngel.Pages
+{
+	public partial class WorkplaceSetupWizard_NotebookPage : Page
+	{
+		/// <summary>
+		/// Notebook step of the setup wizard, sitting between the keyboard and mouse and lighting steps.
+		/// </summary>
+		public WorkplaceSetupWizard_NotebookPage()
+		{
+			this.InitializeComponent();
+		}
+
+		private void Next(object sender, RoutedEventArgs e)
+		{
+			WorkplaceSetupWizard_LightingPage page = new WorkplaceSetupWizard_LightingPage();
+			this.NavigationService.Navigate(page);
+		}
+
+		private void Back(object sender, RoutedEventArgs e)
+		{
+			WorkplaceSetupWizard_KeyboardMousePage page = new WorkplaceSetupWizard_KeyboardMousePage();
+			this.NavigationService.Navigate(page);
+		}
+
+		private void Skip(object sender, RoutedEventArgs e)
+		{
+			// Walks up from the clicked element to the hosting NavigationWindow; if none is found,
+			// Skip does nothing.
+			DependencyObject sourceWindow = (DependencyObject)e.OriginalSource;
+			var containingWindow = UIHelper.TryFindParent<NavigationWindow>(sourceWindow);
+			if (containingWindow != null)
+			{
+				// On MainWindow this close is cancelled and turns into a hide.
+				containingWindow.Close();
+			}
+		}
+	}
+}
