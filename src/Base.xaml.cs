@@ -481,9 +481,9 @@ namespace WorkplaceAngel
             else idleDuringMicropauses++;
 
             // activityDuringMicropauses counts active seconds within the break, and it is compared
-            // against the interval, not the break length. A repeat notice is raised only after
-            // that many active seconds.
-            if (activityDuringMicropauses > userSettings.MicropauseInterval) 
+            // against the break length. A repeat notice is raised only after that many active
+            // seconds.
+            if (activityDuringMicropauses > userSettings.MicropauseLength) 
             {
                 if (userSettings.UseMicropauses && userSettings.AutomaticallyRepeatPauses)
                 {
@@ -595,8 +595,8 @@ namespace WorkplaceAngel
             }
             else idleDuringPauses++;
 
-            // Unlike the short-break check, this compares against PauseLength and requires
-            // AutomaticallyRepeatPauses before the counter is reset.
+            // Unlike the short-break check, this requires AutomaticallyRepeatPauses before the
+            // counter is reset.
             if (activityDuringPauses > userSettings.PauseLength && userSettings.AutomaticallyRepeatPauses)
             {
                 if (userSettings.UsePauses)
@@ -994,9 +994,7 @@ namespace WorkplaceAngel
                     break;
                 case NF_ENDOFWORKTIME:
                 case NF_TIMELIMIT:
-                    // For these two notices the duration is taken as is, without the
-                    // multiplication by 1000 used above.
-                    StayOnScreenTime = userSettings.PauseNotificationDuration;
+                    StayOnScreenTime = 1000 * userSettings.PauseNotificationDuration;
                     break;
                 default:
                     break;
@@ -1792,8 +1790,8 @@ namespace WorkplaceAngel
         /// <param name="e">Parameters of event</param>
         private void Exit(object sender, RoutedEventArgs e)
         {
-            // ShowDialog blocks until the confirmation closes. A reused confirmation is shown
-            // modelessly, so Result is read right away.
+            // ShowDialog blocks until the confirmation closes; the confirmation hides itself when
+            // answered, so it is reused.
             if (CloseConfirmation == null)
             {
                 CloseConfirmation = new CloseConfirmationWindow();
@@ -1802,8 +1800,7 @@ namespace WorkplaceAngel
             }
             else 
             {
-                CloseConfirmation.Visibility = Visibility.Visible;
-                CloseConfirmation.Activate();
+                CloseConfirmation.ShowDialog();
             }
 
             if (CloseConfirmation.Result)

@@ -20,6 +20,13 @@ namespace WorkplaceAngel.Popups
         {
             baseWindow = _baseWindow;
             InitializeComponent();
+
+            // Postpone and Skip act on a break; the end of the working day and the time limit
+            // come while Base works.
+            int state = baseWindow.CurrentState;
+            bool isBreak = state == Base.ST_MICROPAUSE || state == Base.ST_REPEAT_MICROPAUSE ||
+                state == Base.ST_PAUSE || state == Base.ST_REPEAT_PAUSE;
+            BreakButtons.Visibility = isBreak ? Visibility.Visible : Visibility.Collapsed;
         }
 
         public string BalloonText
