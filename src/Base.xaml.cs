@@ -2253,6 +2253,7 @@ namespace WorkplaceAngel
             {
                 (this.FindName(name) as StackPanel).BeginAnimation(StackPanel.OpacityProperty, hideAnimation1);
                 (this.FindName(name) as StackPanel).BeginAnimation(StackPanel.MarginProperty, hideAnimation2);
+                (this.FindName(name) as StackPanel).IsHitTestVisible = false;
             }
         }
 
@@ -2295,6 +2296,7 @@ namespace WorkplaceAngel
 
                 (this.FindName(name) as StackPanel).BeginAnimation(StackPanel.OpacityProperty, showAnimation1);
                 (this.FindName(name) as StackPanel).BeginAnimation(StackPanel.MarginProperty, showAnimation2);
+                (this.FindName(name) as StackPanel).IsHitTestVisible = true;
             }
         }
 
