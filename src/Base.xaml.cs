@@ -989,6 +989,7 @@ namespace WorkplaceAngel
                     else StayOnScreenTime = userSettings.LongNotification ? 0 : 1000 * userSettings.MicropauseNotificationDuration;
                     break;
                 case NF_PAUSE:
+                case NF_REPEAT_PAUSE:
                     if (userSettings.AgressiveMode) StayOnScreenTime = userSettings.PauseLength;
                     else StayOnScreenTime = userSettings.LongNotification ? 0 : 1000 * userSettings.PauseNotificationDuration;
                     break;
@@ -1071,6 +1072,7 @@ namespace WorkplaceAngel
             switch (CurrentState)
             {
                 case ST_MICROPAUSE:
+                case ST_REPEAT_MICROPAUSE:
 
                     // The postponed break's start timer is rescheduled to postponeTime seconds.
                     // The other break type's timers are left as they were.
@@ -1092,6 +1094,7 @@ namespace WorkplaceAngel
 
                     break;
                 case ST_PAUSE:
+                case ST_REPEAT_PAUSE:
 
                     KillTimer(START_PAUSE_TIMER);
                     KillTimer(STOP_PAUSE_TIMER);
@@ -1128,6 +1131,7 @@ namespace WorkplaceAngel
             switch (CurrentState)
             {
                 case ST_MICROPAUSE:
+                case ST_REPEAT_MICROPAUSE:
 
                     KillTimer(START_MICROPAUSE_TIMER);
                     KillTimer(STOP_MICROPAUSE_TIMER);
@@ -1146,6 +1150,7 @@ namespace WorkplaceAngel
 
                     break;
                 case ST_PAUSE:
+                case ST_REPEAT_PAUSE:
 
                     KillTimer(START_PAUSE_TIMER);
                     KillTimer(STOP_PAUSE_TIMER);
@@ -1153,11 +1158,17 @@ namespace WorkplaceAngel
                     SetTimer(CANCEL_PAUSES_TIMER, 1000);
 
                     SetTimer(START_PAUSE_TIMER, 1000 * userSettings.PauseInterval);
+                    // StartPause stopped the short breaks: they start again, as after StopPause.
+                    SetTimer(START_MICROPAUSE_TIMER, 1000 * userSettings.MicropauseInterval);
 
                     activityDuringPauses = 0;
                     idleDuringPauses = 0;
                     idleBetweenPauses = 0;
                     activityBetweenPauses = 0;
+                    activityBetweenMicropauses = 0;
+                    activityDuringMicropauses = 0;
+                    idleBetweenMicropauses = 0;
+                    idleDuringMicropauses = 0;
 
                     PlaySound(userSettings.EndPauseSound);
 
@@ -1599,15 +1610,13 @@ namespace WorkplaceAngel
             this.Dispatcher.Invoke(DispatcherPriority.Normal, new DummyDelegate(
             delegate
             {
-                // In aggressive mode the strings go to the full-screen dialog, and the additional
-                // text is not passed on.
-                if (!userSettings.AgressiveMode)
-                {
-                    BalloonText = Title;
-                    BalloonLinkText = LinkText;
-                    BalloonAdditionalText = _AdditionalText;
-                }
-                else
+                // The balloon gets the strings in both modes (end of work time and the time limit
+                // use it in aggressive mode too); in aggressive mode the full-screen dialog gets
+                // them as well, without the additional text.
+                BalloonText = Title;
+                BalloonLinkText = LinkText;
+                BalloonAdditionalText = _AdditionalText;
+                if (userSettings.AgressiveMode)
                 {
                     if (fullScreenDialog == null) fullScreenDialog = new FullScreenDialog(this);
                     fullScreenDialog.BalloonText = Title;
@@ -1735,6 +1744,8 @@ namespace WorkplaceAngel
                 {
                     SoundPlayer.Volume = (double)userSettings.SoundVolume;
                     SoundPlayer.Source = new System.Uri(sound, UriKind.Absolute);
+                    // The same Uri does not reload the media: Stop rewinds it to its start.
+                    SoundPlayer.Stop();
                     SoundPlayer.Play();
                 }));                
             }            
