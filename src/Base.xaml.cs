@@ -1924,6 +1924,8 @@ namespace WorkplaceAngel
 
         public void RestartTimers()
         {
+            // While stopped the timers stay off: a resume starts them with the new settings.
+            if (IsStoped) return;
             StopTimers();
             StartTimers();
             // Re-applying the current state refreshes the visible panel after settings changes.

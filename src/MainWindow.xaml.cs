@@ -29,6 +29,7 @@ namespace WorkplaceAngel
             if (userSettings.IsChanged)
             {
                 baseWindow.RestartTimers();
+                userSettings.IsChanged = false;
             }
             // Hiding is deferred to Background priority so it runs after the Closing handler
             // returns, not during it.

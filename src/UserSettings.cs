@@ -14,16 +14,23 @@ namespace WorkplaceAngel
     public class UserSettings : INotifyPropertyChanged
     {
         /// <summary>
-        /// Belongs to the store, not to an instance: any instance's setter sets it, Save clears it.
+        /// Belongs to the store, not to an instance: any instance's setter sets it, the settings
+        /// window clears it once it has acted on it.
         /// </summary>
         private static bool isChanged;
+
+        /// <summary>
+        /// The values that Base keeps for itself: storing them is no change of the user's settings.
+        /// </summary>
+        private static readonly string[] kept = { "FullWorkTime", "Bonus", "LastY", "LastM", "LastD", "PositionX", "PositionY" };
 
         public event PropertyChangedEventHandler PropertyChanged;
 
         /// <summary>
-        /// True once a setter stored a new value since the last Save().
+        /// True once a setter stored a new value, other than one Base keeps for itself, since the
+        /// settings window last acted on a change. Saving leaves it as it is.
         /// </summary>
-        public bool IsChanged { get { return isChanged; } }
+        public bool IsChanged { get { return isChanged; } set { isChanged = value; } }
 
         /// <summary>
         /// The program's folder, ending with a separator.
@@ -36,7 +43,6 @@ namespace WorkplaceAngel
         public void Save()
         {
             Settings.Default.Save();
-            isChanged = false;
         }
 
         private T Get<T>([CallerMemberName] string name = null)
@@ -49,7 +55,7 @@ namespace WorkplaceAngel
             if (!Equals(Settings.Default[name], value))
             {
                 Settings.Default[name] = value;
-                isChanged = true;
+                if (Array.IndexOf(kept, name) < 0) isChanged = true;
             }
             PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(name));
         }

@@ -86,9 +86,8 @@ namespace WorkplaceAngel.Pages
 
         private void RestoreDefaultSettings(object sender, RoutedEventArgs e)
         {
-            // Defaults are written to a separate UserSettings instance, leaving the bound
-            // userSettings untouched.
-            UserSettings defaultSettings = new UserSettings();
+            // Defaults are written through the page's bound userSettings, so its controls show them.
+            UserSettings defaultSettings = userSettings;
             string APPDIR = defaultSettings.AppDir;
             defaultSettings.SoundVolume = defaultSettings.DefaultSoundVolume;
             // Default sound paths are relative and become absolute by prefixing the application
@@ -107,6 +106,8 @@ namespace WorkplaceAngel.Pages
             defaultSettings.UseSound_RepeatPause = true;
             defaultSettings.UseSound_EndPause = true;
             defaultSettings.UseSound_WorkTimeEnd = true;
+            // The path box is not bound: it shows the selected slot's path again.
+            listBox1_SelectionChanged(listBox1, null);
         }
 
         private void Page_Unloaded(object sender, RoutedEventArgs e)

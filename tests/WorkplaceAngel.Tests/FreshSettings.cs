@@ -15,6 +15,7 @@ namespace WorkplaceAngel.Tests
         {
             Settings.Default.Reset();
             new UserSettings().Save();
+            new UserSettings().IsChanged = false;
         }
     }
 }

@@ -17,13 +17,15 @@ namespace WorkplaceAngel.Tests
             UserSettings baseWindow = new UserSettings();
 
             page.MicropauseInterval = 600;
+            // The page saves when it unloads, before the settings window checks for a change.
+            page.Save();
 
             Assert.Equal(600, baseWindow.MicropauseInterval);
             Assert.True(baseWindow.IsChanged);
         }
 
         [Fact]
-        public void SetNotifiesAndMarksChangeUntilSaveAndTheValueSurvivesAReload()
+        public void SetNotifiesAndMarksChangeAndTheValueSurvivesAReload()
         {
             UserSettings settings = new UserSettings();
             List<string> changed = new List<string>();
@@ -37,9 +39,19 @@ namespace WorkplaceAngel.Tests
             Assert.True(settings.IsChanged);
 
             settings.Save();
-            Assert.False(settings.IsChanged);
             Settings.Default.Reload();
             Assert.Equal(120, new UserSettings().PauseLength);
+        }
+
+        [Fact]
+        public void TheValuesBaseKeepsForItselfMarkNoChange()
+        {
+            UserSettings baseWindow = new UserSettings();
+
+            baseWindow.FullWorkTime = 5;
+            baseWindow.PositionX = 40;
+
+            Assert.False(new UserSettings().IsChanged);
         }
 
         [Fact]
