@@ -245,6 +245,7 @@ namespace WorkplaceAngel.Pages
                 // exercises list.
                 if (((String)exercise.Element("region")).ToLower() == this.region)
                 {
+                    currentExercise = i;
                     ShowExercise(i);
                     break;
                 }

@@ -17,7 +17,7 @@ namespace WorkplaceAngel.Pages
 
 		private void Next(object sender, RoutedEventArgs e)
 		{
-			WorkplaceSetupWizard_ScreenPage page = new WorkplaceSetupWizard_ScreenPage();
+			WorkplaceSetupWizard_NotebookPage page = new WorkplaceSetupWizard_NotebookPage();
 			this.NavigationService.Navigate(page);
 		}
 
