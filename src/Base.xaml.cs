@@ -2375,7 +2375,7 @@ namespace WorkplaceAngel
             {
                 WebClient client = new WebClient();
                 string ver = Assembly.GetExecutingAssembly().GetName().Version.ToString();
-                byte[] bytes = client.DownloadData("http://updates.example/cgi/version.php?version=" + ver);
+                byte[] bytes = client.DownloadData(WorkplaceAngel.Properties.Settings.Default.UpdateAddress + "?version=" + ver);
                 // The response is decoded as ASCII, so non-ASCII bytes become '?'.
                 string result = System.Text.Encoding.ASCII.GetString(bytes);
 

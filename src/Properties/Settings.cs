@@ -461,5 +461,16 @@ namespace WorkplaceAngel.Properties
             get { return (string)this["RegistrationNumber"]; }
             set { this["RegistrationNumber"] = value; }
         }
+
+        /// <summary>
+        /// The update server's address, without the query; Base adds the program's version.
+        /// </summary>
+        [global::System.Configuration.UserScopedSetting()]
+        [global::System.Configuration.DefaultSettingValue("http://updates.example/cgi/version.php")]
+        public string UpdateAddress
+        {
+            get { return (string)this["UpdateAddress"]; }
+            set { this["UpdateAddress"] = value; }
+        }
     }
 }
