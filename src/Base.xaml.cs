@@ -697,6 +697,15 @@ namespace WorkplaceAngel
                 }
             }
 
+            // A new day clears the minute counter while running too, as the rollover at start does.
+            if (userSettings.LastY != time.Year || userSettings.LastM != time.Month || userSettings.LastD != time.Day)
+            {
+                FullWorkTime = 0;
+                userSettings.LastY = time.Year;
+                userSettings.LastM = time.Month;
+                userSettings.LastD = time.Day;
+            }
+
             // FullWorkTime counts minutes. A minute is added only when there were fewer than 60
             // idle seconds, and it is saved at once so the total survives a restart.
             if (IdleDuration < 60) { FullWorkTime++; userSettings.FullWorkTime = FullWorkTime; userSettings.Save(); }
@@ -1928,6 +1937,14 @@ namespace WorkplaceAngel
             if (IsStoped) return;
             StopTimers();
             StartTimers();
+            // StartTimers counts a new work period from now, so a break in progress ends, as on a resume.
+            if (CurrentState == ST_MICROPAUSE || CurrentState == ST_REPEAT_MICROPAUSE || CurrentState == ST_PAUSE || CurrentState == ST_REPEAT_PAUSE)
+            {
+                HideNotification();
+                UpdateIcon(ST_WORK);
+                UpdateTaskbar(100, TB_WORK);
+                CurrentState = ST_WORK;
+            }
             // Re-applying the current state refreshes the visible panel after settings changes.
             ChangeState(CurrentState);
         }
@@ -2061,7 +2078,7 @@ namespace WorkplaceAngel
             if (_thumbButtonManager != null)
             {
                 soundThumbButton.Icon = userSettings.UseSounds ? Icons.speaker_volume : Icons.speaker_volume_control_mute;
-                soundThumbButton.Tooltip = userSettings.UseSounds ? "Turn sounds on" : "Turn sounds off";
+                soundThumbButton.Tooltip = userSettings.UseSounds ? "Turn sounds off" : "Turn sounds on";
                 // Refresh Buttons so changes will take effect
                 _thumbButtonManager.RefreshThumbButtons();
             }

@@ -75,9 +75,10 @@ namespace WorkplaceAngel.Pages
             // give the anonymous method a concrete type.
             this.Dispatcher.Invoke(DispatcherPriority.Normal, new DummyDelegate(delegate
             {
-                // new Uri throws on empty or relative text, so the box must hold an absolute path
-                // or URI.
-                Player.Source = new Uri(textBox1.Text);
+                // Empty or relative text is no absolute path or URI, and then nothing plays.
+                Uri source;
+                if (!Uri.TryCreate(textBox1.Text, UriKind.Absolute, out source)) return;
+                Player.Source = source;
                 // The MediaElement uses Manual LoadedBehavior, so playback starts only through
                 // this call.
                 Player.Play();                

@@ -34,7 +34,7 @@ namespace WorkplaceAngel.Pages
         {
             // Opens the per-user Run key writable so Windows starts the app at logon for this user
             // only, without admin rights.
-            RegistryKey rkApp = Registry.CurrentUser.OpenSubKey("Software", false).OpenSubKey("Microsoft", false).OpenSubKey("Windows", false).OpenSubKey("CurrentVersion", false).OpenSubKey("Run", true);
+            RegistryKey rkApp = Registry.CurrentUser.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\Run", true);
             // The value holds the path of the running assembly, so moving the executable leaves a
             // stale entry until the box is ticked again.
             rkApp.SetValue("WorkplaceAngel", Assembly.GetExecutingAssembly().Location.ToString());
@@ -43,7 +43,7 @@ namespace WorkplaceAngel.Pages
 
         private void StartupCheckbox_Unchecked(object sender, RoutedEventArgs e)
         {
-            RegistryKey rkApp = Registry.CurrentUser.OpenSubKey("Software", false).OpenSubKey("Microsoft", false).OpenSubKey("Windows", false).OpenSubKey("CurrentVersion", false).OpenSubKey("Run", true);
+            RegistryKey rkApp = Registry.CurrentUser.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\Run", true);
             // Passing false means no exception is thrown when the value is already absent, so
             // unchecking twice is harmless.
             rkApp.DeleteValue("WorkplaceAngel", false);

@@ -28,10 +28,10 @@ namespace WorkplaceAngel.Pages
 
 			// Get the window instance by finding it in the visual tree.
             Windows.InitialSetupWizard wizard =
-				(Windows.InitialSetupWizard)Helpers.UIHelper.TryFindParent<NavigationWindow>(ancestor);
+				Helpers.UIHelper.TryFindParent<NavigationWindow>(ancestor) as Windows.InitialSetupWizard;
             // This is the final step. Going back clears the flag that Skip sets just before it
-            // closes the wizard.
-            wizard.isLastPage = false;
+            // closes the wizard; another host has no such flag.
+            if (wizard != null) wizard.isLastPage = false;
 
 			WorkplaceSetupWizard_LightingPage p = new WorkplaceSetupWizard_LightingPage();
 			this.NavigationService.Navigate(p);
@@ -44,9 +44,9 @@ namespace WorkplaceAngel.Pages
 
             // Get the window instance by finding it in the visual tree.
             Windows.InitialSetupWizard wizard =
-                (Windows.InitialSetupWizard)Helpers.UIHelper.TryFindParent<NavigationWindow>(ancestor);
+                Helpers.UIHelper.TryFindParent<NavigationWindow>(ancestor) as Windows.InitialSetupWizard;
 
-            // The lookup returns null when no NavigationWindow sits above the clicked element, and
+            // The lookup gives null when no InitialSetupWizard sits above the clicked element, and
             // the click then does nothing.
             if (wizard != null)
             {
